@@ -79,6 +79,7 @@ namespace weka.core
                 string[] parts = line.Trim().Split(new[] { ' ', '\t' }, 3, StringSplitOptions.RemoveEmptyEntries);
                 string word = parts.Length == 0 ? "%" : parts[0].ToLowerInvariant();
                 string type = parts.Length == 3 ? parts[2].ToLowerInvariant() : "";
+                string[] cells = line.Split(',');
                 if (word.StartsWith("%") || word == "@relation" || word == "@data")
                     continue;
                 if (word == "@attribute")
@@ -93,8 +94,8 @@ namespace weka.core
                         throw new java.lang.Exception("Bad attribute: " + line);
                     strings.Add(type == "string");
                 }
-                else if (line.Split(',').Length == values.Count)
-                    rows.Add(new Instance { values = line.Split(',').Select(Parse).ToArray(), dataset = this });
+                else if (cells.Length == values.Count)
+                    rows.Add(new Instance { values = cells.Select(Parse).ToArray(), dataset = this });
                 else
                     throw new java.lang.Exception("Bad row: " + line);
             }
