@@ -88,7 +88,7 @@ namespace weka.core
                         values.Add(parts[2].Trim('{', '}').Split(',').Select(v => v.Trim()).ToList());
                     else if (type == "string")
                         values.Add(new List<string>());
-                    else if (type == "numeric" || type == "real" || type == "integer")
+                    else if (type == "numeric")
                         values.Add(null);
                     else
                         throw new java.lang.Exception("Bad attribute: " + line);
@@ -117,8 +117,6 @@ namespace weka.core
         {
             cell = cell.Trim();
             List<string> known = values[attribute];
-            if (cell == "?")
-                return double.NaN;
             if (strings[attribute] && !known.Contains(cell))
                 known.Add(cell);
             if (known != null && known.Contains(cell))
@@ -163,7 +161,7 @@ namespace weka.filters.unsupervised.attribute
 
         public override void setInputFormat(Instances data)
         {
-            attribute = range == "first" ? 0 : range == "last" ? data.numAttributes() - 1 : int.Parse(range) - 1;
+            attribute = range == "first" ? 0 : int.Parse(range) - 1;
         }
 
         internal override Instances Apply(Instances data)
@@ -248,15 +246,14 @@ namespace weka.classifiers.bayes
             counts = new double[data.numAttributes()][][];
             for (int a = 0; a < counts.Length; a++)
             {
-                double[] known = data.rows.Select(row => row.values[a]).Where(x => !double.IsNaN(x)).DefaultIfEmpty().ToArray();
+                double[] known = data.rows.Select(row => row.values[a]).ToArray();
                 min[a] = known.Min();
                 max[a] = known.Max();
                 counts[a] = Enumerable.Range(0, classes).Select(c => Enumerable.Repeat(0.5, data.values[a]?.Count ?? Bins).ToArray()).ToArray();
             }
             foreach (Instance row in data.rows)
                 for (int a = 0; a < counts.Length; a++)
-                    if (!double.IsNaN(row.values[a]))
-                        counts[a][(int)row.classValue()][Bin(row, a)]++;
+                    counts[a][(int)row.classValue()][Bin(row, a)]++;
         }
 
         // equal-width bins between the training data's least and greatest value
@@ -273,7 +270,7 @@ namespace weka.classifiers.bayes
             // the class's count of itself is its prior
             double[] score = counts[header.classIndex].Select((n, c) => Math.Log(n[c])).ToArray();
             for (int a = 0; a < counts.Length; a++)
-                if (a != header.classIndex && !double.IsNaN(instance.values[a]))
+                if (a != header.classIndex)
                     for (int c = 0; c < score.Length; c++)
                         score[c] += Math.Log(counts[a][c][Bin(instance, a)] / counts[a][c].Sum());
             return Array.IndexOf(score, score.Max());
