@@ -17,15 +17,15 @@ namespace vaja04
         {
             InitializeComponent();
 
+            BufferedReader reader = null;
             try
             {
                 // Pridobi ARFF datoteko in pretvori v Weka tip Instances ter nastavi razred
-                BufferedReader reader = new BufferedReader(new FileReader(pathArff));
+                reader = new BufferedReader(new FileReader(pathArff));
                 Instances data = new Instances(reader);
                 // The last attribute is taken as the class; the ARFF file must keep it in that
                 // position.
                 data.setClassIndex(data.numAttributes() - 1);
-                reader.close();
 
                 // Pretvorimo morebitne atribute v obliki String v Nominal
                 StringToNominal filter = new StringToNominal();
@@ -51,12 +51,18 @@ namespace vaja04
             catch (java.lang.Exception e)
             {
                 e.printStackTrace();
+                richTextBox1.Text += e.Message + "\n\n";
+            }
+            finally
+            {
+                reader?.close();
             }
 
             // Delitev tabele v odstotkih
+            FileReader fileReader = null;
             try
             {
-                Instances data = new Instances(new FileReader(pathArff));
+                Instances data = new Instances(fileReader = new FileReader(pathArff));
                 data.setClassIndex(data.numAttributes() - 1);
 
                 Classifier cModel = new BayesNet();
@@ -96,6 +102,11 @@ namespace vaja04
             catch (java.lang.Exception e)
             {
                 e.printStackTrace();
+                richTextBox1.Text += e.Message + "\n\n";
+            }
+            finally
+            {
+                fileReader?.close();
             }
         }
     }

@@ -17,9 +17,9 @@ public class Form1Tests
     }
 
     [Fact]
-    public void MissingArffLeavesTextBoxEmpty()
+    public void MissingArffShowsTheError()
     {
         Directory.SetCurrentDirectory(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "vaja04-no-arff")).FullName);
-        Assert.Equal("", new Form1().Controls[0].Text);
+        Assert.Contains("laptops.arff", new Form1().Controls[0].Text);
     }
 }
