@@ -97,7 +97,7 @@ namespace vaja04
                         correct++;
                 }
 
-                richTextBox1.Text += correct.ToString() + " out of " + testSize.ToString() + " correct (" + ((double)correct / (double)testSize * 100.0).ToString() + "%)\n\n";
+                richTextBox1.Text += correct.ToString() + " out of " + testSize.ToString() + " correct (" + ((double)correct / testSize * 100.0).ToString() + "%)\n\n";
             }
             catch (java.lang.Exception e)
             {
