@@ -93,7 +93,7 @@ namespace vaja04
                     // classifyInstance returns the index of the predicted nominal class value, so
                     // it can be compared directly with classValue(), which is also a class index.
                     double predicted = cModel.classifyInstance(instance);
-                    if (predicted == data.instance(i).classValue())
+                    if (predicted == instance.classValue())
                         correct++;
                 }
 
