@@ -246,7 +246,7 @@ namespace weka.classifiers.bayes
             counts = new double[data.numAttributes()][][];
             for (int a = 0; a < counts.Length; a++)
             {
-                double[] known = data.rows.Select(row => row.values[a]).ToArray();
+                double[] known = data.rows.Select(row => row.values[a]).DefaultIfEmpty().ToArray();
                 min[a] = known.Min();
                 max[a] = known.Max();
                 counts[a] = Enumerable.Range(0, classes).Select(c => Enumerable.Repeat(0.5, data.values[a]?.Count ?? Bins).ToArray()).ToArray();
